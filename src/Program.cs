@@ -86,7 +86,7 @@ namespace TemporalGraphs
 
             var desktopFolder = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
 
-            var fileTraceListener = new TextWriterTraceListener(desktopFolder + "\\temporal_graphs_log.txt")
+            var fileTraceListener = new TextWriterTraceListener(System.IO.Path.Combine(desktopFolder, "temporal_graphs_log.txt"))
             {
                 Name = "TextLogger",
                 TraceOutputOptions = TraceOptions.ThreadId | TraceOptions.DateTime

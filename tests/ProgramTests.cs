@@ -10,7 +10,7 @@ namespace TemporalGraphs.Tests
     public class ProgramTests
     {
         [Fact]
-        public void RunReportsEveryPermutationAndPrintsTheFirstResult()
+        public void RunReportsEveryPermutationAndLogsItToTheDesktopFolder()
         {
             var home = Environment.GetEnvironmentVariable("HOME");
             var tempHome = Directory.CreateTempSubdirectory().FullName;
@@ -52,6 +52,16 @@ namespace TemporalGraphs.Tests
                     "==============================="
                 }, lines.Take(20));
                 Assert.DoesNotContain(lines, line => line.Contains("Unsuccessfully Removed Edge"));
+
+                var logPath = System.IO.Path.Combine(
+                    Environment.GetFolderPath(Environment.SpecialFolder.Desktop), "temporal_graphs_log.txt");
+                Assert.StartsWith(tempHome, logPath);
+                using (var reader = new StreamReader(new FileStream(logPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                {
+                    var log = reader.ReadToEnd();
+                    Assert.Contains("PERMUTATION 720", log);
+                    Assert.Equal(720, log.Split(Environment.NewLine).Count(line => line.StartsWith("| Successfully Removed Edge")));
+                }
             }
             finally
             {
