@@ -269,7 +269,7 @@ namespace TemporalGraphs
 
         /// <summary>
         /// Turns the tree into label lists: each route starts with the source-to-first-hop edge
-        /// label, then the next hop's label, then any third-hop labels.
+        /// label, then the next hop's label, then the label of a third hop into target.
         /// </summary>
         internal List<List<List<int>>> GetLabelPaths(Vertex source, Vertex target, List<Path> paths)
         {
@@ -309,6 +309,11 @@ namespace TemporalGraphs
                         }
                         // A route that reaches target in two hops keeps only its two labels.
                         if (subPath.vertex.Id.Equals(target.Id))
+                        {
+                            continue;
+                        }
+                        // Only the third hop into target ends a route; others would merge into it.
+                        if (!subsubPath.vertex.Id.Equals(target.Id))
                         {
                             continue;
                         }

@@ -15,6 +15,16 @@ namespace TemporalGraphs.Tests
         }
 
         [Fact]
+        public void ThreeHopJourneyIsFoundWhenTheSecondHopHasSeveralThirdHops()
+        {
+            // Without edge 0-1: 0-2-1 rises (1, 2) and 1-0 only rises as 1-2-3-0 (2, 3, 4).
+            var graph = new Graph(5);
+            graph.AssignLabelsToEdges(new[] { 8, 1, 4, 6, 2, 5, 7, 3, 9, 10 });
+
+            Assert.Equal(0, new Algorithm(graph).SuccessfullyRemovedEdge.Id);
+        }
+
+        [Fact]
         public void AlgorithmLeavesTheCallersEdgesAsTheyWere()
         {
             var graph = new Graph(4);
