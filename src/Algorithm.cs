@@ -58,10 +58,10 @@ namespace TemporalGraphs
             var vertexB = removedEdge.VertexB;
 
             var pathsVerticeAtoVerticeB = graph.getPaths(vertexA, vertexB);
-            var pathsVerticeBVerticeA = graph.getPaths(vertexB, vertexA);
+            var pathsVerticeBtoVerticeA = graph.getPaths(vertexB, vertexA);
 
             var labelPathsVerticeAtoVerticeB = graph.GetLabelPaths(vertexA, vertexB, pathsVerticeAtoVerticeB);
-            var labelPathsVerticeBtoVerticeA = graph.GetLabelPaths(vertexB, vertexA, pathsVerticeBVerticeA);
+            var labelPathsVerticeBtoVerticeA = graph.GetLabelPaths(vertexB, vertexA, pathsVerticeBtoVerticeA);
 
             var pathsVerticeAChecked = checkPaths(labelPathsVerticeAtoVerticeB);
             var pathsVerticeBChecked = false;

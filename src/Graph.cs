@@ -52,15 +52,15 @@ namespace TemporalGraphs
                         continue;
                     }
 
-                    var edgeExits = false;
+                    var edgeExists = false;
 
                     foreach (var edge in edges.Where(
                         edge => edge.VertexB.Id.Equals(vertexA.Id) && edge.VertexA.Id.Equals(vertexB.Id)))
                     {
-                        edgeExits = true;
+                        edgeExists = true;
                     }
 
-                    if (!edgeExits)
+                    if (!edgeExists)
                     {
                         edges.Add(new Edge(vertexA, vertexB, edgeCounter));
                         edgeCounter++;
