@@ -52,8 +52,6 @@ namespace TemporalGraphs
         /// </summary>
         private bool FindTemporalJourney(Graph graph, Edge removedEdge)
         {
-            var temporalJourneyFound = false;
-
             var vertexA = removedEdge.VertexA;
             var vertexB = removedEdge.VertexB;
 
@@ -74,9 +72,7 @@ namespace TemporalGraphs
 
             graph.AddEdge(removedEdge);
 
-            temporalJourneyFound = pathsVerticeAChecked && pathsVerticeBChecked;
-
-            return temporalJourneyFound;
+            return pathsVerticeAChecked && pathsVerticeBChecked;
         }
 
         /// <summary>

@@ -275,8 +275,6 @@ namespace TemporalGraphs
         {
             var labelPaths = new List<List<List<int>>>();
 
-            var counter = 0;
-
             foreach (var path in paths)
             {
                 var labelPath = new List<List<int>>();
@@ -325,8 +323,6 @@ namespace TemporalGraphs
                 }
 
                 labelPaths.Add(labelPath);
-
-                counter++;
             }
             return labelPaths;
         }
