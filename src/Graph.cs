@@ -231,27 +231,25 @@ namespace TemporalGraphs
 
                         foreach (var subsubsubpath in subsubpath.paths)
                         {
+                            if (neighbour.vertex.Id.Equals(subsubsubpath.vertex.Id))
                             {
-                                if (neighbour.vertex.Id.Equals(subsubsubpath.vertex.Id))
-                                {
-                                    continue;
-                                }
-
-                                if (subsubsubpath.vertex.Id.Equals(source.Id))
-                                {
-                                    continue;
-                                }
-
-                                // Stops extending a branch once it has reached target, so routes
-                                // end at target.
-                                if (subsubpath.vertex.Id.Equals(target.Id))
-                                {
-                                    continue;
-                                }
-
-                                allPaths.ElementAt(pathNumber).paths.ElementAt(subPathNumber).paths
-                                    .ElementAt(subSubPathNumber).paths.Add(new Path(subsubsubpath.vertex));
+                                continue;
                             }
+
+                            if (subsubsubpath.vertex.Id.Equals(source.Id))
+                            {
+                                continue;
+                            }
+
+                            // Stops extending a branch once it has reached target, so routes
+                            // end at target.
+                            if (subsubpath.vertex.Id.Equals(target.Id))
+                            {
+                                continue;
+                            }
+
+                            allPaths.ElementAt(pathNumber).paths.ElementAt(subPathNumber).paths
+                                .ElementAt(subSubPathNumber).paths.Add(new Path(subsubsubpath.vertex));
                         }
 
                         subSubPathNumber++;
